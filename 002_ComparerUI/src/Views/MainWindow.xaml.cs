@@ -1,0 +1,17 @@
+using ComparerUI.ViewModels;
+using System.Windows;
+
+namespace ComparerUI.Views
+{
+    public partial class MainWindow : Window
+    {
+        private MainViewModel mainViewModel;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            // ComparisonView casts its inherited DataContext to this MainViewModel.
+            DataContext = mainViewModel = new MainViewModel();
+        }
+    }
+}

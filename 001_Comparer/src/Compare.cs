@@ -38,8 +38,8 @@ namespace Comparer
         public bool DeviateSignificant(double significanceRange, double baseMean, double compareMean)
         {
             double res = baseMean - compareMean;
-            // Both bounds are inclusive, so a range of 0 marks even equal means as significant.
-            return res >= significanceRange || res <= -significanceRange;
+            // Only a difference beyond the range is significant, so equal means never are.
+            return res > significanceRange || res < -significanceRange;
         }
 
         public int GetAlpha()
@@ -56,8 +56,9 @@ namespace Comparer
         private double CalculateZ()
         {
             double norm = (1 - alphaValue) / 2;
-            // With alpha 0.05 the argument is 0.475.
-            double z = distribution.CumulativeDistribution(norm);
+            // With alpha 0.05, 0.475 is the area between the mean and z, so z is the inverse
+            // cumulative distribution at 0.975, which is 1.96.
+            double z = distribution.InverseCumulativeDistribution(0.5 + norm);
             return Math.Round(z, 4);
         }
     }

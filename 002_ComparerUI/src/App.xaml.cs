@@ -125,8 +125,8 @@ namespace ComparerUI
 
         private Window CreateModalDialog(Type viewModelType, params object[] parameter)
         {
-            // The key is the view type itself; any other type yields null.
-            if (viewModelType == typeof(ConfidenceLevelView))
+            // The key is the dialog's view model type; any other type yields null.
+            if (viewModelType == typeof(ConfidenceViewModel))
             {
                 return new ConfidenceLevelView();
             }

@@ -12,9 +12,9 @@ namespace AddInHost
 {
     public static class Program
     {
-        // The folder that the host's add-in folder holds.
+        // The folder where ComparerUI.exe is built beside SimioAdapter.dll: what the host's add-in folder holds.
         private static readonly string AddInFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "..", "003_SimioAdapter", "src", "bin", "Debug", "net48"));
+            "..", "..", "..", "..", "..", "002_ComparerUI", "src", "bin", "Debug", "net48"));
 
         public static void Main(string[] args)
         {

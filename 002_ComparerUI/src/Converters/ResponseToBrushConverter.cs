@@ -19,10 +19,9 @@ namespace ComparerUI.Converters
 
             if (response.HasSignificantDeviation)
             {
-                // Returns a colour string rather than a Brush. Red marks a negative deviation and
-                // green a positive one.
-                if (response.Deviation < 0) return "#FFB9B9";
-                if (response.Deviation > 0) return "#B5FAB5";
+                // Red marks a negative deviation and green a positive one.
+                if (response.Deviation < 0) return new SolidColorBrush(Color.FromRgb(0xFF, 0xB9, 0xB9));
+                if (response.Deviation > 0) return new SolidColorBrush(Color.FromRgb(0xB5, 0xFA, 0xB5));
             }
 
             // Also reached when a significant deviation is exactly zero.

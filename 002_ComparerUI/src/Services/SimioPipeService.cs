@@ -20,18 +20,23 @@ namespace ComparerUI.Services
         #region Constructor
         public SimioPipeService()
         {
+            simioAdapter = CreateChannel();
+        }
+        #endregion Constructor
+
+        #region Methods
+        private static ISimioAdapter CreateChannel()
+        {
             // The buffer and message limits are raised to 20,000,000 bytes so a large project list
             // fits in one message.
-            simioAdapter = ChannelFactory<ISimioAdapter>.CreateChannel(new NetNamedPipeBinding(NetNamedPipeSecurityMode.None)
+            return ChannelFactory<ISimioAdapter>.CreateChannel(new NetNamedPipeBinding(NetNamedPipeSecurityMode.None)
             {
                 MaxBufferSize = 20000000,
                 MaxReceivedMessageSize = 20000000,
                 MaxBufferPoolSize = 20000000
             }, new EndpointAddress("net.pipe://localhost/SimioTools/SimioAdapter"));
         }
-        #endregion Constructor
 
-        #region Methods
         /// <summary>
         /// Each call checks the channel first, since a faulted or closed channel cannot be used
         /// again.
@@ -92,10 +97,9 @@ namespace ComparerUI.Services
         {
             var clientChannel = (IClientChannel)simioAdapter;
 
-            // The replacement channel uses the default binding limits rather than the raised ones,
-            // so large replies may fail after a reconnect.
+            // The replacement channel has the constructor's binding, with its raised limits.
             if (clientChannel.State == CommunicationState.Closed || clientChannel.State == CommunicationState.Faulted)
-                simioAdapter = ChannelFactory<ISimioAdapter>.CreateChannel(new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), new EndpointAddress("net.pipe://localhost/SimioTools/SimioAdapter"));
+                simioAdapter = CreateChannel();
         }
         #endregion Methods
     }

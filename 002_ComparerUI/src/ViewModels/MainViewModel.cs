@@ -69,6 +69,7 @@ namespace ComparerUI.ViewModels
         public System.Windows.Input.ICommand CloneModelCommand { get; set; }
         public System.Windows.Input.ICommand SelectAllScenarioCommand { get; set; }
         public System.Windows.Input.ICommand DeselectAllScenarioCommand { get; set; }
+        public System.Windows.Input.ICommand SetConfidenceLevelCommand { get; set; }
 
         #endregion Commands
 
@@ -78,6 +79,7 @@ namespace ComparerUI.ViewModels
             RefreshProjectCommand = new RelayCommand(RefreshProject);
             SelectAllScenarioCommand = new RelayCommand(SelectAllScenario);
             DeselectAllScenarioCommand = new RelayCommand(DeselectAllScenario);
+            SetConfidenceLevelCommand = new RelayCommand(SetConfidenceLevel);
             // The project is loaded before the static events are hooked, so building the tree
             // raises no handler.
             RefreshProject(this);
@@ -169,6 +171,11 @@ namespace ComparerUI.ViewModels
         private void DeselectAllScenario(object obj)
         {
             ProjectTreeItems.Where(projectItem => projectItem.IsScenario).ToList().ForEach(scenario => scenario.IsSelected = false);
+        }
+
+        private void SetConfidenceLevel(object obj)
+        {
+            NavigationManager.ShowModalDialog(typeof(ConfidenceViewModel));
         }
 
         /// <summary>

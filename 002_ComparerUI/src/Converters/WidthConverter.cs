@@ -13,7 +13,7 @@ namespace ComparerUI.Converters
         {
             // Uses integer division, so an odd width is rounded down. For example, 101 gives 50 +
             // 15 = 65. The value must be a boxed int, or the cast throws.
-            return (int)value/2 + 15;
+            return (double)((int)value/2 + 15);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

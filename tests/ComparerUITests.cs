@@ -100,6 +100,11 @@ namespace Tests
             Assert.False(ResponseA(Scenario(0)).HasSignificantDeviation);
             Assert.Equal(4, Scenario(1).Responses.Count(response => response.HasSignificantDeviation));
 
+            // A scenario chosen after the base is compared against it at once: 15 against -1,000,000.
+            Scenario(3).IsSelected = true;
+            Assert.Equal(100.0015, ResponseA(Scenario(3)).Deviation, 10);
+            Assert.True(ResponseA(Scenario(3)).HasSignificantDeviation);
+
             Scenario(2).IsBase = true;
 
             Assert.False(Scenario(0).IsBase);
@@ -147,8 +152,14 @@ namespace Tests
         public void RefreshRebuildsTheLists()
         {
             var before = main.ProjectTreeItems.ToList();
+            main.SelectAllScenarioCommand.Execute(null);
 
             main.RefreshProjectCommand.Execute(null);
+
+            // The comparison holds no item of the old tree, and every new scenario can be chosen.
+            Assert.Empty(main.ProjectComparisonItems);
+            Assert.True(main.SelectAllButtonIsEnabled);
+            Assert.False(main.DeselectAllButtonIsEnabled);
 
             Assert.Equal(before.Select(item => item.ProjectItem.Name), main.ProjectTreeItems.Select(item => item.ProjectItem.Name));
             Assert.Empty(main.ProjectTreeItems.Intersect(before));

@@ -97,9 +97,13 @@ namespace ComparerUI.Services
         {
             var clientChannel = (IClientChannel)simioAdapter;
 
-            // The replacement channel has the constructor's binding, with its raised limits.
+            // The old channel is aborted to release it; the replacement channel has the
+            // constructor's binding, with its raised limits.
             if (clientChannel.State == CommunicationState.Closed || clientChannel.State == CommunicationState.Faulted)
+            {
+                clientChannel.Abort();
                 simioAdapter = CreateChannel();
+            }
         }
         #endregion Methods
     }

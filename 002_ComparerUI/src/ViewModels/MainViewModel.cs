@@ -130,9 +130,16 @@ namespace ComparerUI.ViewModels
             var projectItemViewModel = sender as ProjectItemViewModel;
 
             // Selecting adds the item and deselecting removes it, so a scenario appears in the
-            // comparison at most once per selection.
+            // comparison at most once per selection. An item added while a base is chosen is
+            // compared against that base at once.
             if (projectItemViewModel.IsSelected)
+            {
                 ProjectComparisonItems.Add(projectItemViewModel);
+
+                var baseProjectItemViewModel = ProjectComparisonItems.FirstOrDefault(projectItem => projectItem.IsBase);
+                if (baseProjectItemViewModel != null)
+                    ScenarioBaseChangedHandler(baseProjectItemViewModel, EventArgs.Empty);
+            }
             else
             {
                 ProjectComparisonItems.Remove(projectItemViewModel);
@@ -155,7 +162,8 @@ namespace ComparerUI.ViewModels
         private void RefreshProject(object obj)
         {
             // Every refresh builds new view models, so earlier selection and base flags are not
-            // carried over.
+            // carried over; the old items are deselected first, which empties the comparison.
+            ProjectItems.Where(projectItem => projectItem.IsSelected).ToList().ForEach(projectItem => projectItem.IsSelected = false);
             ProjectItems.ReplaceRange(SimioManager.GetProjectItems().Select(projectItem => new ProjectItemViewModel() { ProjectItem = projectItem }));
             // Responses are kept out of the tree; they are shown only through their scenario.
             ProjectTreeItems.ReplaceRange(ProjectItems.Where(projectItem => !projectItem.IsResponse));

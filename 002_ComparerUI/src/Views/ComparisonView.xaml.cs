@@ -52,7 +52,7 @@ namespace ComparerUI.Views
                 // Fires when a cell is selected and hides the selection border.
                 var deselectedTrigger = new Trigger { Property = DataGridCell.IsSelectedProperty, Value = true };
                 deselectedTrigger.Setters.Add(new Setter { Property = BorderBrushProperty, Value = Brushes.Transparent });
-                deselectedTrigger.Setters.Add(new Setter { Property = ForegroundProperty, Value = new Binding("{DynamicResource{x:Static SystemColors.ControlTextBrushKey}}") });
+                deselectedTrigger.Setters.Add(new Setter { Property = ForegroundProperty, Value = new DynamicResourceExtension(SystemColors.ControlTextBrushKey) });
 
                 var significantDeviationTrigger = new DataTrigger { Binding = new Binding($"Responses[{response.Index}].HasSignificantDeviation"), Value = true };
                 significantDeviationTrigger.Setters.Add(new Setter { Property = FontWeightProperty, Value = FontWeights.Bold });

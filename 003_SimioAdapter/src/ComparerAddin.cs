@@ -8,7 +8,7 @@ namespace SimioAdapter
 {
 	/// <summary>
 	/// Toolbar button that hosts the adapter as a named-pipe service and launches the comparison
-	/// program. The first click creates the adapter and host, and later clicks reuse them.
+	/// program. The first click creates the adapter and host, and later clicks reuse them once the host is open.
 	/// </summary>
 	public class ComparerAddin : IDesignAddIn, IDesignAddInGuiDetails
 	{
@@ -36,16 +36,17 @@ namespace SimioAdapter
 				if (simioAdapter == null)
 					simioAdapter = new SimioAdapter() { DesignContext = designContext };
 
-				// Create instance of ServiceHost
-				if (serviceHost == null)
+				// Create instance of ServiceHost; one that failed to open is dropped and made anew
+				if (serviceHost == null || serviceHost.State != CommunicationState.Opened)
 				{
+					serviceHost?.Abort();
 					// Passing an object to ServiceHost requires a single-instance service, which
 					// SimioAdapter declares. The comparison program therefore always talks to this
 					// one adapter and its design context.
 					serviceHost = new ServiceHost(simioAdapter);
 					serviceHost.AddServiceEndpoint(typeof(ISimioAdapter), new NetNamedPipeBinding(NetNamedPipeSecurityMode.None) { MaxBufferSize = 20000000, MaxReceivedMessageSize = 20000000, MaxBufferPoolSize = 20000000 }, @"net.pipe://localhost/SimioTools/SimioAdapter");
-					// The host is opened only once, so repeated clicks do not try to bind the same
-					// pipe address twice.
+					// Once the host is open, repeated clicks do not try to bind the same pipe address
+					// twice.
 					serviceHost.Open();
 				}
 

@@ -123,7 +123,7 @@ namespace SimioAdapter
 
 				(projectItem.SimioObject as IModel).Name = name;
 			}
-			else if (projectItem != null)
+			else if (projectItem is Experiment)
 				DesignContext.ExecuteUICommand(SimioCommand.DuplicateExperiment, projectItem.SimioObject as IExperiment);
 		}
 

@@ -8,7 +8,8 @@ namespace SimioAdapter
 {
 	/// <summary>
 	/// Toolbar button that hosts the adapter as a named-pipe service and launches the comparison
-	/// program. The first click creates the adapter and host, and later clicks reuse them once the host is open.
+	/// program. The first click creates the adapter and host, and later clicks reuse them once the
+	/// host is open.
 	/// </summary>
 	public class ComparerAddin : IDesignAddIn, IDesignAddInGuiDetails
 	{

@@ -6,7 +6,7 @@ namespace ComparerUI.Managers
     /// </summary>
     public interface ICompareManager
     {
-        double CalculateSignificanceRange(double vaseVariance, double baseReplication, double compareVariance, double compareReplication);
+        double CalculateSignificanceRange(double baseVariance, double baseReplication, double compareVariance, double compareReplication);
         bool DeviateSignificant(double significanceRange, double baseMean, double compareMean);
         double CalculateDeviation(double baseMean, double compareMean);
         /// <summary>

@@ -111,15 +111,15 @@ namespace ComparerUI.ViewModels
                 // itself included; names with no match are skipped.
                 foreach (var baseResponse in baseProjectItemViewModel.ProjectItem.Responses)
                 {
-                    var response = projectItemViewModel.ProjectItem.Responses.Where(keyValuePair => keyValuePair?.Name == baseResponse?.Name)?.FirstOrDefault();
+                    var response = projectItemViewModel.ProjectItem.Responses.Where(compareResponse => compareResponse?.Name == baseResponse?.Name)?.FirstOrDefault();
 
                     if (response == null)
                         continue;
 
                     // The replication count is fixed at 10 for both sides, and the response value
                     // is passed where a variance is expected.
-                    var significe = CompareManager.CalculateSignificanceRange((double)baseResponse.Value, 10d, (double)response.Value, 10d);
-                    response.HasSignificantDeviation = CompareManager.DeviateSignificant(significe, (double)baseResponse.Value, (double)response.Value);
+                    var significanceRange = CompareManager.CalculateSignificanceRange((double)baseResponse.Value, 10d, (double)response.Value, 10d);
+                    response.HasSignificantDeviation = CompareManager.DeviateSignificant(significanceRange, (double)baseResponse.Value, (double)response.Value);
                     response.Deviation = CompareManager.CalculateDeviation((double)baseResponse.Value, (double)response.Value);
                 }
             }

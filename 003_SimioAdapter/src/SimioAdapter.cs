@@ -73,7 +73,7 @@ namespace SimioAdapter
 
 					foreach (IScenario scenario in experiment.Scenarios)
 					{
-						var projectItemscenario = new Scenario
+						var projectItemScenario = new Scenario
 						{
 							Name = scenario.Name,
 							ParentExperiment = projectItemExperiment,
@@ -81,13 +81,13 @@ namespace SimioAdapter
 							SimioObject = scenario,
 							ParentNames = new[] { model.Name, experiment.Name }
 						};
-						projectItems.Add(projectItemscenario);
+						projectItems.Add(projectItemScenario);
 
 						var responses = new List<Response>();
 
 						foreach (IExperimentResponse response in experiment.Responses)
 						{
-							var projectItemresponse = new Response
+							var projectItemResponse = new Response
 							{
 								Name = response.Name,
 								Value = scenario.ResponseValues[response.Name],
@@ -95,11 +95,11 @@ namespace SimioAdapter
 								Guid = Guid.NewGuid().ToString(),
 								SimioObject = response
 							};
-							responses.Add(projectItemresponse);
-							projectItems.Add(projectItemresponse);
+							responses.Add(projectItemResponse);
+							projectItems.Add(projectItemResponse);
 						}
 
-						projectItemscenario.Responses = responses;
+						projectItemScenario.Responses = responses;
 					}
 				}
 			}
@@ -110,9 +110,9 @@ namespace SimioAdapter
 		public void CloneProjectItem(string guid)
 		{
 			// Yields null for a Guid that is not in the most recent listing.
-			var projectItem = projectItems.Where(projectitem => projectitem.Guid == guid).FirstOrDefault();
+			var projectItem = projectItems.Where(item => item.Guid == guid).FirstOrDefault();
 
-			if ((projectItem != null && projectItem is Model) || projectItem is Entity)
+			if (projectItem is Model || projectItem is Entity)
 			{
 				// The model is renamed only for the copy, so the copy takes the clone name, and
 				// then the original name is restored.

@@ -79,7 +79,7 @@ namespace ComparerUI.Services
         {
             PrepareClientChannel();
 
-            simioAdapter.CloneProjectItem(projectItem.Guid.ToString());
+            simioAdapter.CloneProjectItem(projectItem.Guid);
         }
 
         private ProjectItemType GetProjectItemType(ProjectItem projectItem)

@@ -5,13 +5,11 @@ namespace ComparerUI.Views
 {
     public partial class MainWindow : Window
     {
-        private MainViewModel mainViewModel;
-
         public MainWindow()
         {
             InitializeComponent();
             // ComparisonView casts its inherited DataContext to this MainViewModel.
-            DataContext = mainViewModel = new MainViewModel();
+            DataContext = new MainViewModel();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace SimioAdapter
 
 		public Image Icon => Resources.icon_cloneCompare;
 
-		// Inidicates the entry point for Add-In execution on button click
+		// Indicates the entry point for Add-In execution on button click
 		public void Execute(IDesignContext designContext)
 		{
 			try

@@ -21,7 +21,7 @@ namespace SimioAdapter
 
         public Image Icon => Resources.icon_telmelin;
 
-        // Inidicates the entry point for Add-In execution on button click
+        // Indicates the entry point for Add-In execution on button click
         public void Execute(IDesignContext designContext)
         {
             // On .NET Framework, Process.Start with a URL opens it in the default browser.
